@@ -49,6 +49,11 @@ namespace Infragistics.Win.UltraWinEditors
 			return this.control.WordWrap;
 		}
 
+		public override bool IsMultiLine(object ownerContext)
+		{
+			return this.control.Multiline;
+		}
+
 
 		public override Infragistics.Win.DefaultableBoolean DrawAsActive(object ownerContext)
 		{		
