@@ -199,12 +199,15 @@ namespace Infragistics.Win.UltraWinEditors
 		}
 
 		/// <summary>
-		/// Enters edit mode.
+		/// Enters edit mode when the focus enters the control; a click that brings the focus
+		/// leaves it to the editor element, which BypassMouseHandling can stop.
 		/// </summary>
-		protected override void OnGotFocus(EventArgs e)
+		protected override void OnEnter(EventArgs e)
 		{
-			base.OnGotFocus( e );
-			this.EnterEditMode();
+			base.OnEnter( e );
+
+			if ( Control.MouseButtons == MouseButtons.None )
+				this.EnterEditMode();
 		}
 
 		/// <summary>

@@ -149,10 +149,10 @@ namespace Infragistics.Win
 			box.ScrollBars = owner.GetTextBoxScrollBars( context );
 			box.AcceptsTab = true;
 			box.BorderStyle = BorderStyle.None;
-			box.Bounds = element.RectInsideBorders;
 			box.TextChanged += delegate { if ( this.ValueChanged != null ) this.ValueChanged( this, EventArgs.Empty ); };
 
 			this.textBox = box;
+			this.PositionEditBox( textElement );
 			element.Control.Controls.Add( box );
 
 			this.isEnteringEditMode = false;
@@ -177,6 +177,12 @@ namespace Infragistics.Win
 			}
 		}
 
+		internal void PositionEditBox(EditorWithTextUIElement element)
+		{
+			if ( this.textBox != null && this.textBox.Element == element )
+				this.textBox.Bounds = element.RectInsideBorders;
+		}
+
 		// The edit box: a key that the owner maps is not its input.
 		private class EditTextBox : TextBox
 		{
@@ -191,6 +197,17 @@ namespace Infragistics.Win
 			protected override bool IsInputKey(Keys keyData)
 			{
 				return !this.Element.Owner.IsKeyMapped( keyData, this.Element );
+			}
+
+			// A mapped Tab moves on from the control that the box edits, not from the box within it.
+			protected override bool ProcessDialogKey(Keys keyData)
+			{
+				Keys key = keyData & ~Keys.Shift;
+
+				if ( key == Keys.Tab && this.Parent.Parent != null )
+					return this.Parent.Parent.SelectNextControl( this.Parent, keyData == key, true, true, true );
+
+				return base.ProcessDialogKey( keyData );
 			}
 		}
 	}
@@ -238,6 +255,7 @@ namespace Infragistics.Win
 		{
 			box.MouseEnter += delegate { this.SetEditBoxHot( true ); };
 			box.MouseLeave += delegate { this.SetEditBoxHot( false ); };
+			box.LostFocus += delegate { this.Control.Invalidate(); };
 			box.MouseDown += delegate( object sender, MouseEventArgs e ) { Raise( this.MouseDown, box, e ); };
 			box.MouseUp += delegate( object sender, MouseEventArgs e ) { Raise( this.MouseUp, box, e ); };
 		}
@@ -274,6 +292,11 @@ namespace Infragistics.Win
 		{
 			if ( !this.Editor.IsInEditMode )
 				this.Editor.EnterEditMode( this );
+		}
+
+		protected override void PositionChildElements()
+		{
+			this.Editor.PositionEditBox( this );
 		}
 
 		internal override void DrawBorders(Graphics graphics)
