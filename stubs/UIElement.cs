@@ -256,6 +256,13 @@ namespace Infragistics.Win
 			get { return this.control; }
 		}
 
+		protected internal override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
+		{
+			appearance.BackColor = this.control.BackColor;
+			appearance.ForeColor = this.control.ForeColor;
+			requestedProps = 0;
+		}
+
 		private void TrackMouse(Point point, bool inside)
 		{
 			List<UIElement> chain = new List<UIElement>();
