@@ -199,13 +199,11 @@ namespace Infragistics.Win
 				return !this.Element.Owner.IsKeyMapped( keyData, this.Element );
 			}
 
-			// A mapped Tab moves on from the control that the box edits, not from the box within it.
+			// A mapped Shift+Tab moves back from the control that the box edits, not to it.
 			protected override bool ProcessDialogKey(Keys keyData)
 			{
-				Keys key = keyData & ~Keys.Shift;
-
-				if ( key == Keys.Tab && this.Parent.Parent != null )
-					return this.Parent.Parent.SelectNextControl( this.Parent, keyData == key, true, true, true );
+				if ( keyData == ( Keys.Tab | Keys.Shift ) && this.Parent.Parent != null )
+					return this.Parent.Parent.SelectNextControl( this.Parent, false, true, true, true );
 
 				return base.ProcessDialogKey( keyData );
 			}
