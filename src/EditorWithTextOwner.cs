@@ -35,13 +35,12 @@ namespace Infragistics.Win.UltraWinEditors
 
 
 		/// <summary>
-		/// Always returns true, so the control's PasswordChar is always used, even when it holds no
-		/// masking character.
+		/// Returns true when the control's PasswordChar holds a masking character.
 		/// </summary>
 		public override bool GetPasswordChar(object ownerContext, out char passwordChar)
 		{		
 			passwordChar = this.control.PasswordChar;
-			return true;
+			return passwordChar != '\0';
 		}
 
 		public override bool WrapText(object ownerContext)

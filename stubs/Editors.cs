@@ -315,7 +315,7 @@ namespace Infragistics.Win
 			string text = value == null ? string.Empty : value.ToString();
 			char passwordChar;
 
-			if ( this.Owner.GetPasswordChar( this.OwnerContext, out passwordChar ) && passwordChar != '\0' )
+			if ( this.Owner.GetPasswordChar( this.OwnerContext, out passwordChar ) )
 				text = new string( passwordChar, text.Length );
 
 			TextFormatFlags flags = this.Owner.WrapText( this.OwnerContext ) ? TextFormatFlags.WordBreak : TextFormatFlags.SingleLine;

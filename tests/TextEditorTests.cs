@@ -50,6 +50,8 @@ namespace Infragistics.Win.UltraWinEditors.Tests
 			Assert.False( box.WordWrap );
 			Assert.Equal( ScrollBars.Vertical, box.ScrollBars );
 			Assert.Equal( '\0', box.PasswordChar );
+			char passwordChar;
+			Assert.False( editor.Owner.GetPasswordChar( null, out passwordChar ) );
 
 			// A key the owner maps is no input of the box, so Tab types a tab here and Shift+Tab moves on.
 			MethodInfo isInputKey = typeof( Control ).GetMethod( "IsInputKey", BindingFlags.Instance | BindingFlags.NonPublic );
