@@ -26,11 +26,11 @@ namespace Infragistics.Win.UltraWinEditors
 		{
 			get
 			{
-				UltraColorPicker tmp = this.Control as UltraColorPicker;
+				UltraColorPicker ultraColorPicker = this.Control as UltraColorPicker;
 
 				// When AutoSize is on, the control's height is set by its contents, so the top and
 				// bottom grab handles are removed and only width can be changed in the designer.
-				if ( tmp != null && tmp.AutoSize )
+				if ( ultraColorPicker != null && ultraColorPicker.AutoSize )
 				{
 					return base.SelectionRules
 						& ( ~System.Windows.Forms.Design.SelectionRules.TopSizeable )
