@@ -10,13 +10,13 @@ using Infragistics.Shared;
 namespace Infragistics.Win.UltraWinEditors
 {
     /// <summary>
-	/// EditorWithTextOwner extends TextEditorControlOwnerBase.
+	/// Owner of an <see cref="UltraTextEditor"/>'s editor; every override reads its answer live from
+	/// the control, so property changes take effect without notifying the owner.
 	/// </summary>
 	public class EditorWithTextOwner : TextEditorControlOwnerBase
 	{
 		/// <summary>
-		/// Owner of the control's editor; every override reads its answer live from the control, so
-		/// property changes take effect without notifying the owner.
+		/// The control whose editor this owner serves.
 		/// </summary>
 		private UltraTextEditor		control = null;
 
